@@ -283,6 +283,12 @@ namespace torneTec.CmnDSErrorServicesInterfacesLib
     public delegate void _IDsUserErrorMessageEvents_OnMessageEventHandler([In][MarshalAs(UnmanagedType.Interface)] IDsUserMessageInfo UserMessageInfo);
     [ComVisible(false)]
     public delegate void _IDsUserErrorMessageEvents_OnSetErrorInfoEventHandler([In][MarshalAs(UnmanagedType.Interface)] IDsUserMessageInfo UserMessageInfo);
+    [ComEventInterface(typeof(_IDsUserErrorMessageEvents), typeof(_IDsUserErrorMessageEvents_EventProvider)), ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+    public interface _IDsUserErrorMessageEvents_Event
+    {
+        event _IDsUserErrorMessageEvents_OnMessageEventHandler OnMessage;
+        event _IDsUserErrorMessageEvents_OnSetErrorInfoEventHandler OnSetErrorInfo;
+    }
     [TypeLibType(TypeLibTypeFlags.FHidden), ClassInterface(ClassInterfaceType.None)]
     public sealed class _IDsUserErrorMessageEvents_SinkHelper : _IDsUserErrorMessageEvents
     {
