@@ -334,7 +334,7 @@ namespace torneTec.CmnDSErrorServicesInterfacesLib
         private void Init()
         {
             IConnectionPoint iConnectionPoint = null;
-            Guid guid = new Guid(new byte[] { 0xb6, 0x30, 0x60, 0x42, 0xbb, 0x88, 0xdf, 0x48, 0x95, 0x76, 0xb7, 0x3e, 0xe5, 0x90, 0xb5, 0x43 });
+            Guid guid = typeof(_IDsUserErrorMessageEvents).GUID;
             ((IConnectionPointContainer)this.m_wkConnectionPointContainer.Target).FindConnectionPoint(ref guid, out iConnectionPoint);
             this.m_ConnectionPoint = iConnectionPoint;
             this.m_aEventSinkHelpers = new ArrayList();
