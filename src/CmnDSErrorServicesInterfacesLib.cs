@@ -333,10 +333,8 @@ namespace torneTec.CmnDSErrorServicesInterfacesLib
         private IConnectionPoint m_ConnectionPoint;
         private void Init()
         {
-            IConnectionPoint iConnectionPoint = null;
             Guid guid = typeof(_IDsUserErrorMessageEvents).GUID;
-            ((IConnectionPointContainer)this.m_wkConnectionPointContainer.Target).FindConnectionPoint(ref guid, out iConnectionPoint);
-            this.m_ConnectionPoint = iConnectionPoint;
+            ((IConnectionPointContainer)this.m_wkConnectionPointContainer.Target).FindConnectionPoint(ref guid, out this.m_ConnectionPoint);
             this.m_aEventSinkHelpers = new ArrayList();
         }
 
@@ -353,12 +351,10 @@ namespace torneTec.CmnDSErrorServicesInterfacesLib
                     this.Init();
                 }
                 _IDsUserErrorMessageEvents_SinkHelper helper = new _IDsUserErrorMessageEvents_SinkHelper();
-                int pdwCookie = 0;
                 // Advise runs before the delegate is stored, so an event that arrives during this
                 // call reaches a helper whose delegate is still null and is dropped. If Advise
                 // throws, the helper is never added to the list.
-                this.m_ConnectionPoint.Advise(helper, out pdwCookie);
-                helper.m_dwCookie = pdwCookie;
+                this.m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
                 helper.m_OnMessageDelegate = A_1;
                 this.m_aEventSinkHelpers.Add(helper);
             }
@@ -416,9 +412,7 @@ namespace torneTec.CmnDSErrorServicesInterfacesLib
                     this.Init();
                 }
                 _IDsUserErrorMessageEvents_SinkHelper helper = new _IDsUserErrorMessageEvents_SinkHelper();
-                int pdwCookie = 0;
-                this.m_ConnectionPoint.Advise(helper, out pdwCookie);
-                helper.m_dwCookie = pdwCookie;
+                this.m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
                 helper.m_OnSetErrorInfoDelegate = A_1;
                 this.m_aEventSinkHelpers.Add(helper);
             }
