@@ -299,11 +299,11 @@ namespace torneTec.CmnDSErrorServicesInterfacesLib
         /// Called by the event source through IDispatch with DispId 1. If no handler is set the
         /// notification is ignored.
         /// </summary>
-        public void OnMessage(IDsUserMessageInfo A_1)
+        public void OnMessage(IDsUserMessageInfo UserMessageInfo)
         {
             if (m_OnMessageDelegate != null)
             {
-                m_OnMessageDelegate(A_1);
+                m_OnMessageDelegate(UserMessageInfo);
                 return;
             }
         }
@@ -311,11 +311,11 @@ namespace torneTec.CmnDSErrorServicesInterfacesLib
         /// Called for DispId 2. Each helper carries only one of the two delegates, so the other
         /// callback does nothing.
         /// </summary>
-        public void OnSetErrorInfo(IDsUserMessageInfo A_1)
+        public void OnSetErrorInfo(IDsUserMessageInfo UserMessageInfo)
         {
             if (m_OnSetErrorInfoDelegate != null)
             {
-                m_OnSetErrorInfoDelegate(A_1);
+                m_OnSetErrorInfoDelegate(UserMessageInfo);
                 return;
             }
         }
@@ -338,7 +338,7 @@ namespace torneTec.CmnDSErrorServicesInterfacesLib
             this.m_aEventSinkHelpers = new ArrayList();
         }
 
-        public void add_OnMessage(_IDsUserErrorMessageEvents_OnMessageEventHandler A_1)
+        public void add_OnMessage(_IDsUserErrorMessageEvents_OnMessageEventHandler Handler)
         {
             // Every add and remove locks on this provider, so the helper list and the connection
             // point change together under one lock.
@@ -355,12 +355,12 @@ namespace torneTec.CmnDSErrorServicesInterfacesLib
                 // call reaches a helper whose delegate is still null and is dropped. If Advise
                 // throws, the helper is never added to the list.
                 this.m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
-                helper.m_OnMessageDelegate = A_1;
+                helper.m_OnMessageDelegate = Handler;
                 this.m_aEventSinkHelpers.Add(helper);
             }
         }
 
-        public void remove_OnMessage(_IDsUserErrorMessageEvents_OnMessageEventHandler A_1)
+        public void remove_OnMessage(_IDsUserErrorMessageEvents_OnMessageEventHandler Handler)
         {
             lock (this)
             {
@@ -376,7 +376,7 @@ namespace torneTec.CmnDSErrorServicesInterfacesLib
                             // Delegate equality compares target and method. Only the first
                             // matching helper is removed, so a handler that was added twice has to
                             // be removed twice.
-                            if ((helper.m_OnMessageDelegate != null) && helper.m_OnMessageDelegate.Equals(A_1))
+                            if ((helper.m_OnMessageDelegate != null) && helper.m_OnMessageDelegate.Equals(Handler))
                             {
                                 this.m_aEventSinkHelpers.RemoveAt(index);
                                 // Unadvise takes the cookie that Advise returned for this helper.
@@ -403,7 +403,7 @@ namespace torneTec.CmnDSErrorServicesInterfacesLib
             }
         }
 
-        public void add_OnSetErrorInfo(_IDsUserErrorMessageEvents_OnSetErrorInfoEventHandler A_1)
+        public void add_OnSetErrorInfo(_IDsUserErrorMessageEvents_OnSetErrorInfoEventHandler Handler)
         {
             lock (this)
             {
@@ -413,12 +413,12 @@ namespace torneTec.CmnDSErrorServicesInterfacesLib
                 }
                 _IDsUserErrorMessageEvents_SinkHelper helper = new _IDsUserErrorMessageEvents_SinkHelper();
                 this.m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
-                helper.m_OnSetErrorInfoDelegate = A_1;
+                helper.m_OnSetErrorInfoDelegate = Handler;
                 this.m_aEventSinkHelpers.Add(helper);
             }
         }
 
-        public void remove_OnSetErrorInfo(_IDsUserErrorMessageEvents_OnSetErrorInfoEventHandler A_1)
+        public void remove_OnSetErrorInfo(_IDsUserErrorMessageEvents_OnSetErrorInfoEventHandler Handler)
         {
             lock (this)
             {
@@ -434,7 +434,7 @@ namespace torneTec.CmnDSErrorServicesInterfacesLib
                             // Helpers created by add_OnMessage have a null
                             // m_OnSetErrorInfoDelegate, so this null check skips them and only
                             // OnSetErrorInfo subscriptions are matched.
-                            if ((helper.m_OnSetErrorInfoDelegate != null) && helper.m_OnSetErrorInfoDelegate.Equals(A_1))
+                            if ((helper.m_OnSetErrorInfoDelegate != null) && helper.m_OnSetErrorInfoDelegate.Equals(Handler))
                             {
                                 this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -454,11 +454,11 @@ namespace torneTec.CmnDSErrorServicesInterfacesLib
             }
         }
 
-        public _IDsUserErrorMessageEvents_EventProvider(object A_1)
+        public _IDsUserErrorMessageEvents_EventProvider(object EventSource)
         {
             // A weak reference keeps the provider from holding the event source alive. The
             // argument must implement IConnectionPointContainer, otherwise this cast throws.
-            this.m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)A_1, false);
+            this.m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)EventSource, false);
         }
 
         public void Dispose()
