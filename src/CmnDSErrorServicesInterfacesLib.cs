@@ -304,7 +304,6 @@ namespace torneTec.CmnDSErrorServicesInterfacesLib
             if (m_OnMessageDelegate != null)
             {
                 m_OnMessageDelegate(UserMessageInfo);
-                return;
             }
         }
         /// <summary>
@@ -316,7 +315,6 @@ namespace torneTec.CmnDSErrorServicesInterfacesLib
             if (m_OnSetErrorInfoDelegate != null)
             {
                 m_OnSetErrorInfoDelegate(UserMessageInfo);
-                return;
             }
         }
         internal _IDsUserErrorMessageEvents_SinkHelper()
