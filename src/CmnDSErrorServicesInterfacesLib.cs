@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Runtime.InteropServices.ComTypes;
 using System.Collections;
-using System.Security.Permissions;
 namespace torneTec.CmnDSErrorServicesInterfacesLib
 {
     [Guid("71DE3D93-DECD-4A12-BC2B-76C2A6F63F69")]
