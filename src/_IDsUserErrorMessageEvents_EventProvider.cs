@@ -17,8 +17,9 @@ namespace torneTec.CmnDSErrorServicesInterfacesLib
         }
 
         /// <summary>
-        /// The finalizer body, called by Dispose: Unadvises every helper still connected and
-        /// releases the connection point. Like any finalizer it lets no exception escape.
+        /// Called by Dispose: Unadvises every helper still connected and releases the connection
+        /// point. It lets no exception escape. Being a plain method, it is not run by the garbage
+        /// collector.
         /// </summary>
         public void Finalize()
         {
